@@ -1,13 +1,8 @@
 using Ice.Lib.Framework;
 
-using Epicor.ServiceModel;
-
 using Infragistics.Win;
-using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinToolbars;
 
-using Erp.Adapters.LockboxGroup;
-using Erp.Adapters.LockboxLayout;
 using Erp.UI.App.LockboxGroupEntry;
 
 namespace Ice.Lib.App

@@ -5,7 +5,6 @@ using Ice.Lib;
 using Ice.Lib.Framework;
 using Ice.Lib.Searches;
 using Infragistics.Win.UltraWinToolbars;
-using Ice.Lib.ExtendedProps;
 using Erp.UI.Lib;
 
 namespace Erp.UI.App.LockboxGroupEntry

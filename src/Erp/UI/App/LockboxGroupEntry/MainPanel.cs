@@ -7,9 +7,7 @@ using System.Resources;
 using Infragistics.Win.UltraWinGrid;
 using Ice.Lib.Framework;
 using Ice.Lib.Searches;
-using Ice.Lib.Customization;
 using Ice.Core;
-using Ice.Lib.ExtendedProps;
 
 
 namespace Erp.UI.App.LockboxGroupEntry {
