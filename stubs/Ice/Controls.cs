@@ -431,7 +431,10 @@ namespace Ice.Lib.Framework
             SetDataBinding(view.dataView, null);
             AfterRowActivate += (sender, e) =>
             {
-                if (!showing && ActiveRow != null && !trans.MoveRow(view, EpiBinder.IndexOf(view.dataView, ((DataRowView)ActiveRow.ListObject).Row)))
+                // The grid also moves its row while the rows change under it; only a move among
+                // the view's rows is the user's.
+                DataRowView item = ActiveRow == null ? null : ActiveRow.ListObject as DataRowView;
+                if (!showing && item != null && Rows.Count == view.dataView.Count && !trans.MoveRow(view, EpiBinder.IndexOf(view.dataView, item.Row)))
                 {
                     ShowRow();
                 }

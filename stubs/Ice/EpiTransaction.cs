@@ -245,8 +245,8 @@ namespace Ice.Lib.Framework
         }
 
         /// <summary>The key field's check: an empty or unchanged key is valid; a new record takes the
-        /// key; otherwise pending changes are saved and the key is loaded, or, where none exists, the
-        /// user may create a record with it.</summary>
+        /// key; otherwise pending changes are saved (as a move to another record, so the user is
+        /// asked) and the key is loaded, or, where none exists, the user may create a record with it.</summary>
         public bool ValidateKeyField(Control keyField)
         {
             string key = keyField.Text.Trim();
@@ -259,6 +259,7 @@ namespace Ice.Lib.Framework
             {
                 return SetNewKey(key);
             }
+            SetCurrentEvent(TransactionEvent.StatusEvent);
             if (!Update())
             {
                 return false;

@@ -1060,8 +1060,7 @@ namespace Erp.UI.App.LockboxGroupEntry
                 return;
             }
 
-            // importFileHelper is created only by getBankFile, so preview and load need a file
-            // browsed in this session before they run.
+            ensureImportFileHelper();
             importFileHelper.ImportFileList.Clear();
             importFileHelper.ImportFileList.Add(CurrentBoxBankFile);
             importFileHelper.StartImport();
@@ -1261,6 +1260,7 @@ namespace Erp.UI.App.LockboxGroupEntry
                 // the server load from it.
                 currentLoad = LoadProcess.Load;
 
+                ensureImportFileHelper();
                 importFileHelper.ImportFileList.Clear();
                 importFileHelper.ImportFileList.Add(CurrentBoxBankFile);
                 importFileHelper.StartImport();
@@ -1307,18 +1307,8 @@ namespace Erp.UI.App.LockboxGroupEntry
         {
             try
             {
-                if (importFileHelper == null)
-                {
-                    importFileHelper = new ImportFileHelper(this);
-                    importFileHelper.DisplayMessage = false;
-                    importFileHelper.MultiSelect = false;
-                    importFileHelper.FileFilter = "Text (*.txt)|*.txt|All files (*.*)|*.*";
-                    importFileHelper.FileTransferComplete += new FileTransferCompleteHandler(this.ImportFileHelper_FileTransferComplete);
-                }
-                else
-                {
-                    importFileHelper.ImportFileList.Clear();
-                }
+                ensureImportFileHelper();
+                importFileHelper.ImportFileList.Clear();
                 // ImportFileResult runs after the dialog closes and copies the first chosen file
                 // into BankFilePath. That fires the ColumnChanging checks.
                 importFileHelper.BrowseForImportFile(ImportFileResult);
@@ -1326,6 +1316,19 @@ namespace Erp.UI.App.LockboxGroupEntry
             catch (UIException e)
             {
                 ExceptionBox.Show(e);
+            }
+        }
+
+        // The helper is made where it is first needed: browsing, preview or load.
+        private void ensureImportFileHelper()
+        {
+            if (importFileHelper == null)
+            {
+                importFileHelper = new ImportFileHelper(this);
+                importFileHelper.DisplayMessage = false;
+                importFileHelper.MultiSelect = false;
+                importFileHelper.FileFilter = "Text (*.txt)|*.txt|All files (*.*)|*.*";
+                importFileHelper.FileTransferComplete += new FileTransferCompleteHandler(this.ImportFileHelper_FileTransferComplete);
             }
         }
 
