@@ -65,7 +65,7 @@ namespace LockboxGroupEntry.Tests
         }
 
         [Fact]
-        public void NewLockboxFromTheMenuAndTheLockboxSheet()
+        public void NewLockboxFromTheMenuTheGridAndTheLockboxSheet()
         {
             NewGroup("G1");
             Click("EpiAddNewNEWLB");
@@ -77,9 +77,16 @@ namespace LockboxGroupEntry.Tests
 
             Type("txtLockBoxID", "LB1");
             Click("SaveTool");
-            Click("NewTool");
+            Main.ActivateSheet("group");
+            Grid.PerformKeyDown(Keys.Insert);
+            Assert.Equal(2, Grid.Rows.Count);
+            Assert.Equal("A", Lockbox["RowMod"]);
+            Assert.Equal("lockboxdetail", FormFunctions.GetActiveSheetKey(Main));
 
-            Assert.Equal(2, Trans.LockboxView.dataView.Count);
+            Type("txtLockBoxID", "LB2");
+            Click("SaveTool");
+            Click("NewTool");
+            Assert.Equal(3, Trans.LockboxView.dataView.Count);
             Assert.Equal("A", Lockbox["RowMod"]);
         }
 

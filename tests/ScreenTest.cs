@@ -150,6 +150,12 @@ namespace LockboxGroupEntry.Tests
             return texts;
         }
 
+        /// <summary>The module's message for a key, from its string resource.</summary>
+        protected static string ModuleString(string key)
+        {
+            return new System.Resources.ResourceManager("Erp.UI.App.LockboxGroupEntry.Strings", typeof(Transaction).Assembly).GetString(key);
+        }
+
         protected void Click(string toolKey)
         {
             Form.ToolbarsManager.PerformToolClick(toolKey);

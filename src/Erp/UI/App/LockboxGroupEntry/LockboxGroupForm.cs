@@ -873,8 +873,7 @@ namespace Erp.UI.App.LockboxGroupEntry
                         this.mainPanel1.lockboxDockPanel1.ActivateSheet("lockboxdetail");
                     }
                     break;
-                // An empty key comes from the plain New button, Ctrl+Ins style grid inserts and
-                // the parameterless overload. It recurses once with an explicit key chosen from
+                // An empty key comes from the plain New button and the parameterless overload. It recurses once with an explicit key chosen from
                 // the active sheet; on any other sheet nothing is created.
                 case "":
                     // If there wasn't any value passed then this is easy, just call NewGroup.
@@ -909,7 +908,8 @@ namespace Erp.UI.App.LockboxGroupEntry
         {
             e.Cancel = true;
             this.trans.SetCurrentEvent(TransactionEvent.Deleting);
-            this.OnClickNew(string.Empty);    
+            // The grid lists lockboxes, so an insert there adds a lockbox whatever sheet is active.
+            this.OnClickNew("NEWLB");    
         }
 
         private void grid_KeyDown(object sender, KeyEventArgs e)
