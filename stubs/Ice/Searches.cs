@@ -33,10 +33,16 @@ namespace Ice.Lib.Searches
             using (DataGridView grid = new DataGridView())
             {
                 form.Text = title;
+                form.Size = new System.Drawing.Size(640, 400);
+                form.StartPosition = FormStartPosition.CenterParent;
                 grid.Dock = DockStyle.Fill;
                 grid.ReadOnly = true;
+                grid.AllowUserToAddRows = false;
                 grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
                 grid.DataSource = found;
+                // Enter or a double click on a row chooses it.
+                grid.KeyDown += (sender, e) => form.DialogResult = e.KeyCode == Keys.Enter ? DialogResult.OK : form.DialogResult;
+                grid.CellDoubleClick += (sender, e) => form.DialogResult = DialogResult.OK;
                 Button ok = new Button { Text = "OK", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
                 form.Controls.Add(grid);
                 form.Controls.Add(ok);
