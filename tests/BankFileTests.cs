@@ -76,6 +76,7 @@ namespace LockboxGroupEntry.Tests
             EpiBaseForm.ShowDialogAnswer = form =>
             {
                 preview = (PreviewForm)form;
+                preview.Show();
                 headerColumns = VisibleColumns(preview.grdPreview);
                 headerRows = VisibleRows(preview.grdPreview).Length;
                 ((EpiCombo)preview.Controls.Find("cmbPreviewRecordType", true).Single()).Value = "6";

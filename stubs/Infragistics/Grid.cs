@@ -206,6 +206,7 @@ namespace Infragistics.Win.UltraWinGrid
                 {
                     grid.CurrentCell = null;
                 }
+                (grid as UltraGrid.GridView)?.Owner.RememberHidden(this.ListObject, value);
                 try
                 {
                     this.gridRow.Visible = !value;
@@ -328,6 +329,7 @@ namespace Infragistics.Win.UltraWinGrid
     public class UltraGrid : UltraGridBase
     {
         private readonly GridView grid;
+        private readonly HashSet<object> hiddenItems = new HashSet<object>();
         private int activeIndex = -1;
         private bool binding;
 
@@ -337,7 +339,11 @@ namespace Infragistics.Win.UltraWinGrid
             this.grid.CurrentCellChanged += (sender, e) => this.CheckActiveRow();
             this.grid.CellEndEdit += this.OnCellEndEdit;
             this.grid.DataError += this.OnDataError;
-            this.grid.DataBindingComplete += (sender, e) => this.SyncColumns();
+            this.grid.DataBindingComplete += (sender, e) =>
+            {
+                this.SyncColumns();
+                this.RestoreHiddenRows();
+            };
             this.Controls.Add(this.grid);
         }
 
@@ -420,6 +426,29 @@ namespace Infragistics.Win.UltraWinGrid
             }
         }
 
+        /// <summary>Rows the grid builds again (when it is shown or bound again) stay hidden.</summary>
+        internal void RememberHidden(object item, bool hidden)
+        {
+            object key = (item as DataRowView)?.Row ?? item;
+            if (hidden)
+            {
+                this.hiddenItems.Add(key);
+            }
+            else
+            {
+                this.hiddenItems.Remove(key);
+            }
+        }
+
+        private void RestoreHiddenRows()
+        {
+            foreach (UltraGridRow row in this.Rows)
+            {
+                object key = (row.ListObject as DataRowView)?.Row ?? row.ListObject;
+                row.Hidden = key != null && this.hiddenItems.Contains(key);
+            }
+        }
+
         private UltraGridRow RowAt(int index)
         {
             DataGridViewRow row = this.grid.Rows[index];
@@ -486,7 +515,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         /// <summary>The inner DataGridView: every key down, and an Escape it eats, also reaches the owner.</summary>
-        private sealed class GridView : DataGridView
+        internal sealed class GridView : DataGridView
         {
             private readonly UltraGrid owner;
 
@@ -494,6 +523,8 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 this.owner = owner;
             }
+
+            internal UltraGrid Owner => this.owner;
 
             internal void RaiseKeyDown(KeyEventArgs e) => this.OnKeyDown(e);
 
