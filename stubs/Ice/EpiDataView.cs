@@ -86,7 +86,7 @@ namespace Ice.Lib.Framework
         }
 
         /// <summary>Keeps the child's rows to those whose fields match the parent's current row.</summary>
-        internal void FilterToParent()
+        private void FilterToParent()
         {
             if (parent == null)
             {

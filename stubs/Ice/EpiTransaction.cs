@@ -37,14 +37,12 @@ namespace Ice.Lib.Framework
 
         protected EpiTransaction(object sender)
         {
-            Sender = sender;
             EpiDataViews = new Dictionary<string, EpiDataView>(StringComparer.OrdinalIgnoreCase);
             CoreSession = new Ice.Core.Session();
             Name = GetType().FullName;
             TransactionLoad();
         }
 
-        public object Sender { get; private set; }
         public string Name { get; set; }
         public Ice.Core.Session CoreSession { get; private set; }
         public object PrimaryAdapter { get; set; }
