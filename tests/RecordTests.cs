@@ -43,7 +43,7 @@ namespace LockboxGroupEntry.Tests
         {
             Click("EpiAddNewNEWGROUP");
             Type("txtKeyField", "G1");
-            Assert.Equal(new object[] { "STD" }, Find<EpiCombo>("cmbLayoutID").Rows.Cast<UltraGridRow>().Select(r => r.Cells["LayoutID"].Value));
+            Assert.Equal(new object[] { "STD", "STD3" }, Find<EpiCombo>("cmbLayoutID").Rows.Cast<UltraGridRow>().Select(r => r.Cells["LayoutID"].Value));
             Assert.Equal(new object[] { "CHK1", "CHK2" }, Find<EpiCombo>("cmbBankAcct").Rows.Cast<UltraGridRow>().Select(r => r.Cells["BankAcctID"].Value));
 
             Choose("cmbBankAcct", "CHK1");
@@ -62,6 +62,29 @@ namespace LockboxGroupEntry.Tests
             Type("dtePEDate", "no date");
             Assert.Equal(new DateTime(2025, 3, 10), Group["LockboxDate"]);
             Assert.Equal(new DateTime(2025, 3, 10).ToShortDateString(), Find<EpiTextBox>("dtePEDate").Text);
+        }
+
+        [Fact]
+        public void ChangingTheLayoutOfALoadedGroupAsksAndUnloadsItsLockboxes()
+        {
+            NewGroup("G1");
+            AddLockbox("LB1", BankFile(GoodFile));
+            WithWindowMessages(() => Click("LoadFile"));
+            EpiShape badge = Find<EpiShape>("eshLBStatus");
+
+            Answers.Enqueue(DialogResult.No);
+            Choose("cmbLayoutID", "STD3");
+            Assert.Equal(ModuleString("changeLayoutWarning"), Messages.Last());
+            Assert.Equal("STD", Group["LayoutID"]);
+            Assert.Equal("STD", Find<EpiCombo>("cmbLayoutID").Value);
+            Assert.True(badge.Visible);
+
+            Answers.Enqueue(DialogResult.Yes);
+            Choose("cmbLayoutID", "STD3");
+            Assert.Equal("STD3", OnServer("G1").LockboxGroup[0]["LayoutID"]);
+            Assert.Equal(false, OnServer("G1").Lockbox[0]["ReadyToProcess"]);
+            Assert.Equal("STD3", Group["LayoutID"]);
+            Assert.False(badge.Visible);
         }
 
         [Fact]
