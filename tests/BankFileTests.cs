@@ -160,6 +160,7 @@ namespace LockboxGroupEntry.Tests
             Assert.Equal("Erp.UIProc.LockBoxProcess", request.MenuId);
             Assert.Equal("G1", request.ValueIn);
             Assert.True(request.IsModal);
+            Assert.Equal("Erp.UIProc.LockBoxProcess is not part of this project. It was requested for G1.", Messages.Last());
             Assert.False(Trans.LockboxGroupView.HasRow);
             Assert.False(ToolEnabled("LoadFile"));
         }

@@ -231,7 +231,7 @@ namespace Ice.Lib.Framework
     }
 
     /// <summary>The host launching another program. The programs are not part of this project: the
-    /// stand-in records each request and says so in the status bar.</summary>
+    /// stand-in records each request, and for a modal one shows a message that names it.</summary>
     public static class ProcessCaller
     {
         public class Request
@@ -246,10 +246,10 @@ namespace Ice.Lib.Framework
         public static void LaunchForm(object sender, string menuId, LaunchFormOptions options)
         {
             Launched.Add(new Request { MenuId = menuId, ValueIn = options.ValueIn, IsModal = options.IsModal });
-            EpiTransaction trans = sender as EpiTransaction;
-            if (trans != null && trans.StatusPanel != null)
+            if (options.IsModal)
             {
-                trans.StatusPanel.Text = string.Format("{0} requested for {1}", menuId, options.ValueIn);
+                // The requested program is not here: its modal window is a message that says so.
+                EpiMessageBox.Show(string.Format("{0} is not part of this project. It was requested for {1}.", menuId, options.ValueIn));
             }
         }
     }
