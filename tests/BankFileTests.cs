@@ -19,16 +19,6 @@ namespace LockboxGroupEntry.Tests
         private EpiShape LockboxBadge { get { return Find<EpiShape>("eshLBStatus"); } }
         private EpiShape GroupBadge { get { return Find<EpiShape>("eshLBGrpStatus"); } }
 
-        private bool ServerReady(string lockboxID)
-        {
-            return OnServer("G1").Lockbox.Select("LockboxID = '" + lockboxID + "'").Single()["ReadyToProcess"].Equals(true);
-        }
-
-        private System.Collections.Generic.List<string> LoadFile()
-        {
-            return WithWindowMessages(() => Click("LoadFile"));
-        }
-
         [Fact]
         public void ChoosingABankFileChecksItAndReplacingALoadedOneAsks()
         {

@@ -69,7 +69,7 @@ namespace LockboxGroupEntry.Tests
         {
             NewGroup("G1");
             AddLockbox("LB1", BankFile(GoodFile));
-            WithWindowMessages(() => Click("LoadFile"));
+            LoadFile();
             EpiShape badge = Find<EpiShape>("eshLBStatus");
 
             Answers.Enqueue(DialogResult.No);
@@ -78,11 +78,12 @@ namespace LockboxGroupEntry.Tests
             Assert.Equal("STD", Group["LayoutID"]);
             Assert.Equal("STD", Find<EpiCombo>("cmbLayoutID").Value);
             Assert.True(badge.Visible);
+            Assert.True(ServerReady("LB1"));
 
             Answers.Enqueue(DialogResult.Yes);
             Choose("cmbLayoutID", "STD3");
             Assert.Equal("STD3", OnServer("G1").LockboxGroup[0]["LayoutID"]);
-            Assert.Equal(false, OnServer("G1").Lockbox[0]["ReadyToProcess"]);
+            Assert.False(ServerReady("LB1"));
             Assert.Equal("STD3", Group["LayoutID"]);
             Assert.False(badge.Visible);
         }

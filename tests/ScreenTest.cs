@@ -123,6 +123,18 @@ namespace LockboxGroupEntry.Tests
             return adapter.LockboxGroupData;
         }
 
+        /// <summary>Whether the server holds a lockbox of group G1 as loaded, ready to process.</summary>
+        protected static bool ServerReady(string lockboxID)
+        {
+            return OnServer("G1").Lockbox.Select("LockboxID = '" + lockboxID + "'").Single()["ReadyToProcess"].Equals(true);
+        }
+
+        /// <summary>Actions ▸ Load File; gives back the texts of the messages the load showed.</summary>
+        protected List<string> LoadFile()
+        {
+            return WithWindowMessages(() => Click("LoadFile"));
+        }
+
         /// <summary>Runs an action that shows plain WinForms message boxes, closing each and
         /// keeping its text.</summary>
         protected List<string> WithWindowMessages(Action action)
