@@ -873,8 +873,9 @@ namespace Erp.UI.App.LockboxGroupEntry
                         this.mainPanel1.lockboxDockPanel1.ActivateSheet("lockboxdetail");
                     }
                     break;
-                // An empty key comes from the plain New button and the parameterless overload. It recurses once with an explicit key chosen from
-                // the active sheet; on any other sheet nothing is created.
+                // An empty key comes from the plain New button and the parameterless overload. It
+                // recurses once with an explicit key chosen from the active sheet; on any other
+                // sheet nothing is created.
                 case "":
                     // If there wasn't any value passed then this is easy, just call NewGroup.
                     if (activeSheet == "group")
