@@ -213,12 +213,7 @@ namespace Ice.Lib.Framework
             string key = MainDataView.CurrentDataRow[KeyFieldName].ToString();
             Dictionary<EpiDataView, int> rows = EpiDataViews.Values.ToDictionary(v => v, v => v.Row);
             adapterGetByID(key);
-            MainDataView.Notify(new EpiNotifyArgs(this, 0, NotifyType.Refresh));
-            foreach (EpiDataView view in EpiDataViews.Values.Where(v => v != MainDataView))
-            {
-                view.Notify(new EpiNotifyArgs(this, rows[view], NotifyType.Refresh));
-            }
-            OnDataChanged();
+            NotifyViews(NotifyType.Refresh, view => view == MainDataView ? 0 : rows[view]);
         }
 
         public virtual void ClearDataSets()
@@ -229,10 +224,16 @@ namespace Ice.Lib.Framework
 
         public void NotifyAll()
         {
-            MainDataView.Notify(new EpiNotifyArgs(this, MainDataView.HasRow ? MainDataView.Row : 0, NotifyType.Initialize));
+            NotifyViews(NotifyType.Initialize, view => view.HasRow ? view.Row : 0);
+        }
+
+        /// <summary>Notifies the main view, then the others, each at the row given; then the bound controls.</summary>
+        private void NotifyViews(NotifyType type, Func<EpiDataView, int> rowOf)
+        {
+            MainDataView.Notify(new EpiNotifyArgs(this, rowOf(MainDataView), type));
             foreach (EpiDataView view in EpiDataViews.Values.Where(v => v != MainDataView))
             {
-                view.Notify(new EpiNotifyArgs(this, view.HasRow ? view.Row : 0, NotifyType.Initialize));
+                view.Notify(new EpiNotifyArgs(this, rowOf(view), type));
             }
             OnDataChanged();
         }

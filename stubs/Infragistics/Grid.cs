@@ -429,14 +429,13 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>Rows the grid builds again (when it is shown or bound again) stay hidden.</summary>
         internal void RememberHidden(object item, bool hidden)
         {
-            object key = (item as DataRowView)?.Row ?? item;
             if (hidden)
             {
-                this.hiddenItems.Add(key);
+                this.hiddenItems.Add(HiddenKey(item));
             }
             else
             {
-                this.hiddenItems.Remove(key);
+                this.hiddenItems.Remove(HiddenKey(item));
             }
         }
 
@@ -444,10 +443,13 @@ namespace Infragistics.Win.UltraWinGrid
         {
             foreach (UltraGridRow row in this.Rows)
             {
-                object key = (row.ListObject as DataRowView)?.Row ?? row.ListObject;
+                object key = HiddenKey(row.ListObject);
                 row.Hidden = key != null && this.hiddenItems.Contains(key);
             }
         }
+
+        /// <summary>A bound item as the hidden rows know it: a DataRowView by its DataRow, which outlives the view.</summary>
+        private static object HiddenKey(object item) => (item as DataRowView)?.Row ?? item;
 
         private UltraGridRow RowAt(int index)
         {
