@@ -11,7 +11,7 @@ using Infragistics.Win.UltraWinStatusBar;
 
 namespace Ice.Lib.Framework
 {
-    public enum TransactionEvent { None, StatusEvent, Closing, Deleting }
+    public enum TransactionEvent { None, StatusEvent, Closing }
 
     public class EpiViewChangingArgs : EventArgs
     {

@@ -1200,6 +1200,11 @@ namespace Erp.UI.App.LockboxGroupEntry
                     adapter.Dispose();
                 }
 
+                if (layoutAdapter != null)
+                {
+                    layoutAdapter.Dispose();
+                }
+
             }
 
             // call the base class

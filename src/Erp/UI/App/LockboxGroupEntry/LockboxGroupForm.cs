@@ -903,12 +903,12 @@ namespace Erp.UI.App.LockboxGroupEntry
         /// <summary>
         /// The grid is never allowed to add a row itself. The insert is cancelled and routed
         /// through OnClickNew so records are only created by the transaction; the current event is
-        /// set before the call so the transaction sees it while creating.
+        /// set before the call so the save ahead of the new row is confirmed as on a row change.
         /// </summary>
         private void beforeRowInsert(object sender, Infragistics.Win.UltraWinGrid.BeforeRowInsertEventArgs e)
         {
             e.Cancel = true;
-            this.trans.SetCurrentEvent(TransactionEvent.Deleting);
+            this.trans.SetCurrentEvent(TransactionEvent.StatusEvent);
             // The grid lists lockboxes, so an insert there adds a lockbox whatever sheet is active.
             this.OnClickNew("NEWLB");    
         }
