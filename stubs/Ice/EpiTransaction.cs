@@ -131,23 +131,8 @@ namespace Ice.Lib.Framework
             return view.HasRow && view.CurrentDataRow["RowMod"].ToString() == "A";
         }
 
-        public virtual bool Update()
-        {
-            if (!HasChanges())
-            {
-                return true;
-            }
-            if (!ConfirmUpdate(false))
-            {
-                return false;
-            }
-            if (DialogReject)
-            {
-                undoChanges();
-                return true;
-            }
-            return adapterUpdate();
-        }
+        /// <summary>Saves the changes; the screen's transaction does it through its adapter.</summary>
+        public abstract bool Update();
 
         public virtual bool GetNew()
         {
