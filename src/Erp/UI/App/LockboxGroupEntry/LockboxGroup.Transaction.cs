@@ -114,19 +114,19 @@ namespace Erp.UI.App.LockboxGroupEntry
                 bool bReadyForProcessing = Convert.ToBoolean(LockboxView.dataView[LockboxView.Row]["ReadyToProcess"].ToString());
                 bool bHasError = !string.IsNullOrEmpty(LockboxView.dataView[LockboxView.Row]["ErrorMsg"].ToString());
 
-                //Charge
+                //Loaded
                 if (bReadyForProcessing && !bHasError)
                 {
                     return LockboxStatuses.Loaded;
                 }
 
-                //Charge with errors
+                //Loaded with errors
                 if (bReadyForProcessing && bHasError)
                 {
                     return LockboxStatuses.LoadedWithErrors;
                 }
 
-                //Charge failed!
+                //Load failed!
                 if (!bReadyForProcessing && bHasError)
                 {
                     return LockboxStatuses.FailedLoad;
@@ -523,7 +523,7 @@ namespace Erp.UI.App.LockboxGroupEntry
                     //JIC its not active, we only set if we are sure we know
                     setRowMod( e.Row );
 
-                    //Update some stuff for new banckaccount
+                    //Update some stuff for new bank account
                     if( !adapter.OnBankAcctChange(bankAccountChange) )
                     {   
                         throw new UIException();
@@ -534,16 +534,16 @@ namespace Erp.UI.App.LockboxGroupEntry
 
                 // Zero means no payment method, so a cleared value is accepted without a server
                 // call.
-                int currentlyUsedPayMethod = Convert.ToInt32(e.ProposedValue.ToString());
+                int payMethodChange = Convert.ToInt32(e.ProposedValue.ToString());
 
                 //Make sure we want to change payment methods
-                if (currentlyUsedPayMethod != 0 && currentlyUsedPayMethod != Convert.ToInt32(LockboxGroupView.dataView[LockboxGroupView.Row]["PMUID"].ToString()))
+                if (payMethodChange != 0 && payMethodChange != Convert.ToInt32(LockboxGroupView.dataView[LockboxGroupView.Row]["PMUID"].ToString()))
                 {
                     //JIC its not active, we only set if we are sure we know
                     setRowMod(e.Row);
 
-                    //Update some stuff for new banckaccount
-                    if (!adapter.OnPayMethodChange(currentlyUsedPayMethod))
+                    //Update some stuff for new payment method
+                    if (!adapter.OnPayMethodChange(payMethodChange))
                     {
                         throw new UIException();
                     }
@@ -560,7 +560,7 @@ namespace Erp.UI.App.LockboxGroupEntry
                     //JIC its not active, we only set if we are sure we know
                     setRowMod(e.Row);
 
-                    //Update some stuff for new banckaccount
+                    //Update some stuff for new lockbox date
                     if( !adapter.OnLockboxDateChange(DateChange) )
                     {
                         throw new UIException();
@@ -611,15 +611,15 @@ namespace Erp.UI.App.LockboxGroupEntry
 
             #region LockboxGroup view rules
             //disable lockbox date and bankaccountID fields on load 
-            RowRule lockboxGroupIDRowRule = new RowRule(null, 
-                new RowRuleConditionDelegate2(IsGroupEmpty), null);
-            lockboxGroupIDRowRule.AddAction(RuleAction.AddControlSettings(this, 
+            RowRule groupHasLockboxesRowRule = new RowRule(null, 
+                new RowRuleConditionDelegate2(GroupHasLockboxes), null);
+            groupHasLockboxesRowRule.AddAction(RuleAction.AddControlSettings(this, 
                 "LockboxGroup.LockboxDate", SettingStyle.Disable));
-            lockboxGroupIDRowRule.AddAction(RuleAction.AddControlSettings(this, 
+            groupHasLockboxesRowRule.AddAction(RuleAction.AddControlSettings(this, 
                 "LockboxGroup.BankAcctID", SettingStyle.Disable));
-            lockboxGroupIDRowRule.AddAction(RuleAction.AddControlSettings(this, 
+            groupHasLockboxesRowRule.AddAction(RuleAction.AddControlSettings(this, 
                 "LockboxGroup.PMUID", SettingStyle.Disable));
-            LockboxGroupView.AddRowRule(lockboxGroupIDRowRule);
+            LockboxGroupView.AddRowRule(groupHasLockboxesRowRule);
 
             // While posting runs the whole group row is disabled except GroupID, so another group
             // can still be looked up.
@@ -634,7 +634,7 @@ namespace Erp.UI.App.LockboxGroupEntry
             #endregion lockboxgroup view
         }
 
-        private bool IsGroupEmpty(RowRuleDelegateArgs args)
+        private bool GroupHasLockboxes(RowRuleDelegateArgs args)
         {
             // The Lockbox count covers the whole table, which holds only the loaded group's rows
             // because the datasets are cleared before each fetch.
@@ -950,7 +950,7 @@ namespace Erp.UI.App.LockboxGroupEntry
             int RecordIDEnd = 1;
             // Layout head row 0 is the only place the decimal position is read; every decimal
             // field in the file uses it.
-            int decPonitPos = layoutAdapter.LockboxLayoutData.LockboxLayoutHead[0].DecPointPos;
+            int decPointPos = layoutAdapter.LockboxLayoutData.LockboxLayoutHead[0].DecPointPos;
 
             int lineNbr = 0;
 
@@ -1015,7 +1015,7 @@ namespace Erp.UI.App.LockboxGroupEntry
                                 requiredLength = 1;
                             }
                             //credit can be in negative
-                            sContents = sContents.Insert(sContents.Length - decPonitPos - requiredLength, System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator);
+                            sContents = sContents.Insert(sContents.Length - decPointPos - requiredLength, System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                             
                             decimal plainNumber;
                             // If the text will not parse it is stored as zero, so assigning it to
@@ -1042,10 +1042,10 @@ namespace Erp.UI.App.LockboxGroupEntry
 
             }
 
-            DataSet PreviewDS = new DataSet();
-            PreviewDS.Tables.Add(dtReports);
+            DataSet previewDataSet = new DataSet();
+            previewDataSet.Tables.Add(dtReports);
 
-            return PreviewDS;
+            return previewDataSet;
         }
 
         /// <summary>
