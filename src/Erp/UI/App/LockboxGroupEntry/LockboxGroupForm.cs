@@ -1057,21 +1057,17 @@ namespace Erp.UI.App.LockboxGroupEntry
             // Required to wire-up events
             base.OnFormLoad();
 
-            Infragistics.Win.UltraWinToolbars.UltraToolbarsManager toolbarsManager = this.baseToolbarsManager;
-
             // Images are assigned after base.OnFormLoad so they are applied to the tools after the
             // base setup has run.
-            Image img = EpiUIImages.GetImage("InternalAction");
             Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance();
-            appearance.Image = img;
-            toolbarsManager.Tools["LoadFile"].SharedProps.AppearancesLarge.Appearance = appearance;
-            toolbarsManager.Tools["LoadFile"].SharedProps.AppearancesSmall.Appearance = appearance;
+            appearance.Image = EpiUIImages.GetImage("InternalAction");
+            this.baseToolbarsManager.Tools["LoadFile"].SharedProps.AppearancesLarge.Appearance = appearance;
+            this.baseToolbarsManager.Tools["LoadFile"].SharedProps.AppearancesSmall.Appearance = appearance;
 
-            img = EpiUIImages.GetImage("ExternalProcess");
             appearance = new Infragistics.Win.Appearance();
-            appearance.Image = img;
-            toolbarsManager.Tools["ProcessGroup"].SharedProps.AppearancesLarge.Appearance = appearance;
-            toolbarsManager.Tools["ProcessGroup"].SharedProps.AppearancesSmall.Appearance = appearance;
+            appearance.Image = EpiUIImages.GetImage("ExternalProcess");
+            this.baseToolbarsManager.Tools["ProcessGroup"].SharedProps.AppearancesLarge.Appearance = appearance;
+            this.baseToolbarsManager.Tools["ProcessGroup"].SharedProps.AppearancesSmall.Appearance = appearance;
         }
 
         /// <summary>

@@ -53,9 +53,7 @@ namespace Erp.UI.App.LockboxGroupEntry
         {
             if (this.cmbPreviewRecordType.Value != null)
             {
-                string recordType;
-                recordType = this.cmbPreviewRecordType.Value.ToString();
-                filterGrid(recordType);
+                filterGrid(this.cmbPreviewRecordType.Value.ToString());
             }
         }
 
